@@ -228,8 +228,8 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
       Text = GetString("DlgTitle");
 
       //Gefahr der Endlosschleife durch asyn. if Control.Size corresponds to Form.Default*-Properties, OnLoad() then OnResize()
-      this.AutoScaleMode = AutoScaleMode.None;
-      this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+      this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+      this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
 
       //Zentrale Controls erzeugen
       m_LbCpSel = new Label();

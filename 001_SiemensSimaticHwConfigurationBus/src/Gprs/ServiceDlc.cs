@@ -15,7 +15,6 @@ using Siemens.Automation.ObjectFrame.Meta;
 
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.OnlineAccess.OnlineInterface.Custom;
-using Siemens.Automation.OnlineAccess.OnlineInterface.SFW;
 
 namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
 {
