@@ -63,14 +63,33 @@ namespace Siemens.Automation.Basics
       return dlc;
     }
 
+    /// <summary>Looks in the loaded assemblies, then in the assemblies they reference.</summary>
     private static Type FindType(string fullName)
     {
-      foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+      Assembly[] loaded = AppDomain.CurrentDomain.GetAssemblies();
+      foreach (Assembly assembly in loaded)
       {
         Type type = assembly.GetType(fullName);
         if (type != null)
         {
           return type;
+        }
+      }
+      foreach (Assembly assembly in loaded)
+      {
+        foreach (AssemblyName reference in assembly.GetReferencedAssemblies())
+        {
+          try
+          {
+            Type type = Assembly.Load(reference).GetType(fullName);
+            if (type != null)
+            {
+              return type;
+            }
+          }
+          catch (System.IO.IOException)
+          {
+          }
         }
       }
       return null;

@@ -16,7 +16,7 @@ namespace Siemens.Automation.ObjectFrame
 {
   public class StationModel : IPersistence, IMetaManager
   {
-    private readonly Dictionary<string, IObjectTypeInfo> m_Types = new Dictionary<string, IObjectTypeInfo>();
+    private static readonly Dictionary<string, IObjectTypeInfo> s_Types = new Dictionary<string, IObjectTypeInfo>();
     private int m_NextId;
 
     public StationObject Root { get; private set; }
@@ -77,10 +77,10 @@ namespace Siemens.Automation.ObjectFrame
     public IObjectTypeInfo GetObjectType(string typeId)
     {
       IObjectTypeInfo info;
-      if (!m_Types.TryGetValue(typeId, out info))
+      if (!s_Types.TryGetValue(typeId, out info))
       {
         info = new ObjectTypeInfo(typeId);
-        m_Types[typeId] = info;
+        s_Types[typeId] = info;
       }
       return info;
     }
