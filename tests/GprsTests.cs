@@ -222,7 +222,7 @@ public class GprsTests
         {
             Assert.Equal("service", Field<TextBox>(form, "m_TbxTsUser").Text);
             Assert.True(Field<RadioButton>(form, "m_RbExtern").Checked);
-            Assert.Equal("10.0.0.7", Field<ComboBox>(form, "m_CmbTcsSel").Text);
+            Assert.Equal("tcs-backup.example.net", Field<ComboBox>(form, "m_CmbTcsSel").Text);
             Assert.Equal("55098", Field<TextBox>(form, "m_TbxTcsPort").Text);
             Assert.False(Field<CheckBox>(form, "m_CkbPw").Checked);
             Field<Button>(form, "m_BtnConnect").PerformClick();
