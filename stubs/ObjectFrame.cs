@@ -57,7 +57,6 @@ namespace Siemens.Automation.ObjectFrame.Meta
 {
   public interface IObjectTypeInfo
   {
-    string Name { get; }
   }
 
   public interface IMetaManager

@@ -79,7 +79,7 @@ namespace Siemens.Automation.ObjectFrame
       IObjectTypeInfo info;
       if (!s_Types.TryGetValue(typeId, out info))
       {
-        info = new ObjectTypeInfo(typeId);
+        info = new ObjectTypeInfo();
         s_Types[typeId] = info;
       }
       return info;
@@ -87,9 +87,6 @@ namespace Siemens.Automation.ObjectFrame
 
     private class ObjectTypeInfo : IObjectTypeInfo
     {
-      public ObjectTypeInfo(string name) { Name = name; }
-
-      public string Name { get; private set; }
     }
   }
 
