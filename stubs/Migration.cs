@@ -229,19 +229,19 @@ namespace Siemens.Automation.Migration.Framework.S7AutInterop
 
         public static int AUTGetLongAttribute(int handle, int attributeId, ref int value)
         {
-            int found;
-            if (!Longs.TryGetValue(Tuple.Create(handle, attributeId), out found))
-            {
-                return -1;
-            }
-            value = found;
-            return 0;
+            return Read(Longs, handle, attributeId, ref value);
         }
 
         public static int AUTGetStringAttribute(int handle, int attributeId, ref string value)
         {
-            string found;
-            if (!Strings.TryGetValue(Tuple.Create(handle, attributeId), out found))
+            return Read(Strings, handle, attributeId, ref value);
+        }
+
+        /// <summary>0 and the value when the object has the attribute; -1 and the value unchanged otherwise.</summary>
+        private static int Read<T>(Dictionary<Tuple<int, int>, T> attributes, int handle, int attributeId, ref T value)
+        {
+            T found;
+            if (!attributes.TryGetValue(Tuple.Create(handle, attributeId), out found))
             {
                 return -1;
             }
