@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 
 using Siemens.Automation.Migration.Framework.TreeManager;
 using Siemens.Simatic.Hwcn.Migration;
@@ -68,6 +69,16 @@ public class MigrationTests
         Assert.Equal(300u, starter.Attribute("Id_MAINTENANCE_Timer1"));
         Assert.Equal(@"Sirius\MStarter\M200D\Rack\MDD_M200dRack_V1.0", Item(device, "Rack_0").Attribute("ConfigObjectTypeName"));
         Assert.Equal(@"Sirius\MStarter\M200D\Device\MDD_M200dDevice_V1.0", device.Attribute("ConfigObjectTypeName"));
+
+        XDocument direct = XDocument.Load("m200d_pn.xml");
+        XElement interfacePn = direct.Descendants("proxy").Single(proxy => (string)proxy.Attribute("id") == "pn");
+        interfacePn.Remove();
+        interfacePn.Element("container").Remove();
+        direct.Descendants("proxy").First().Add(interfacePn);
+        direct.Save("m200d_pn_direct.xml");
+        pn = Item(Program.Migrate("m200d_pn_direct.xml"), "PN-IO");
+        Assert.Equal("PN interface of pump 7", Comment(pn));
+        Assert.Equal("Port 2 to pump 8", Comment(Item(pn, "Port_2")));
     }
 
     [Fact]

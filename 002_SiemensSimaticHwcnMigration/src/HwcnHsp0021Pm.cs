@@ -212,9 +212,7 @@ namespace Siemens.Simatic.Hwcn.Migration
                     return;
                 }
 
-                // The first module info is stored as a bare dictionary, not as a list. A second
-                // call then fails the cast to List, so this only works if the key already holds a
-                // list.
+                // The key holds a list of module infos; the first call creates it.
                 if (Session.Data.ContainsKey("ModuleInfo"))
                 {
                     List<Dictionary<string, string>> modulesInfo = (List<Dictionary<string, string>>)Session.Data["ModuleInfo"];
@@ -223,8 +221,7 @@ namespace Siemens.Simatic.Hwcn.Migration
                 }
                 else
                 {
-                    // This stores a single Dictionary<string,string> under the key.
-                    Session.Data.Add("ModuleInfo", moduleInfo);
+                    Session.Data.Add("ModuleInfo", new List<Dictionary<string, string>> { moduleInfo });
                 }
             }
 
@@ -1152,10 +1149,7 @@ namespace Siemens.Simatic.Hwcn.Migration
                         break;
 
                     case M200dModuleIdentifier.InterfacePn:
-                        // An interface found directly under the device is stored in the DP slot
-                        // even when it is identified as PN, so the DP module can end up holding a
-                        // PN interface proxy.
-                        M200dInterfaceDp.TmProxy = proxy;
+                        M200dInterfacePn.TmProxy = proxy;
                         break;
 
                     default:

@@ -517,6 +517,7 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
       dialog.StartPosition = FormStartPosition.CenterScreen;
       // Modal; the result of the dialog is ignored, and any close counts as shown.
       dialog.ShowDialog();
+      dialog.Dispose();
 
       // True even if the user cancelled, so the caller always reloads after the dialog was open.
       return true;
