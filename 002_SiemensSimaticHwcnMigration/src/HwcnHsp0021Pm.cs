@@ -162,22 +162,22 @@ namespace Siemens.Simatic.Hwcn.Migration
             #region [Helper Method]
             public static bool IsM200dPnPort(int objType)
             {
-                return 2367200 == objType;
+                return Hsp0021Constants.S7H_HSP_2B42_PNIO_PORT_CT == objType;
             }
 
             public static bool IsM200dStarter(int objType)
             {
-                return 0 < S7aaapix.AUTIsDerived(objType, 2367086);
+                return 0 < S7aaapix.AUTIsDerived(objType, Hsp0021Constants.S7H_HSP_ETER_CSM_PN_DEVICE_CT);
             }
 
             public static bool IsM200dPnInterface(int objType)
             {
-                return 2367201 == objType;
+                return Hsp0021Constants.S7H_HSP_2B42_PNIO_INTERFACE_CBE20_2_PORTS_CT == objType;
             }
 
             public static bool IsM200dVirtualIO(int objType)
             {
-                return 0 < S7aaapix.AUTIsDerived(objType, 2367078);
+                return 0 < S7aaapix.AUTIsDerived(objType, Hsp0021Constants.S7H_HSP_CLASS_M200D_MOTORSTARTER_AT);
             }
 
             public static bool IsM200dProfibusDevice(int objType)
@@ -185,12 +185,12 @@ namespace Siemens.Simatic.Hwcn.Migration
                 // These two checks use a non-zero result from AUTIsDerived, while IsM200dStarter
                 // and IsM200dVirtualIO require a positive one. A negative result therefore counts
                 // here but not there.
-                return 0 != S7aaapix.AUTIsDerived(objType, 2367083);
+                return 0 != S7aaapix.AUTIsDerived(objType, Hsp0021Constants.S7H_HSP_CSM_DP_SLAVE_AT);
             }
 
             public static bool IsM200dProfinetDevice(int objType)
             {
-                return 0 != S7aaapix.AUTIsDerived(objType, 2367085);
+                return 0 != S7aaapix.AUTIsDerived(objType, Hsp0021Constants.S7H_HSP_CSM_PN_DEVICE_AT);
             }
             #endregion
         } 
@@ -945,8 +945,8 @@ namespace Siemens.Simatic.Hwcn.Migration
                 // The timers are copied only when both reads succeed, meaning both return values
                 // are 0 or more. A negative int reinterprets as a large UInt32, so -1 becomes
                 // 4294967295.
-                if (0 <= S7aaapix.AUTGetLongAttribute(virtualIoHandle, 111599, ref timer1) &&
-                    0 <= S7aaapix.AUTGetLongAttribute(virtualIoHandle, 111600, ref timer2))
+                if (0 <= S7aaapix.AUTGetLongAttribute(virtualIoHandle, Hsp0021Constants.AttributeIDs.MOTORSTARTER_WARTUNGSTIMER1, ref timer1) &&
+                    0 <= S7aaapix.AUTGetLongAttribute(virtualIoHandle, Hsp0021Constants.AttributeIDs.MOTORSTARTER_WARTUNGSTIMER2, ref timer2))
                 {
                     M200dStarter.AddAttribute("Id_MAINTENANCE_Timer1", (UInt32)timer1);
                     M200dStarter.AddAttribute("Id_MAINTENANCE_Timer2", (UInt32)timer2);
@@ -1000,15 +1000,15 @@ namespace Siemens.Simatic.Hwcn.Migration
             {
                 int objectType = Convert.ToInt32(proxy.Attribute("ClassicObjectType"));
 
-                if (0 != S7aaapix.AUTIsDerived(objectType, 2367078))
+                if (0 != S7aaapix.AUTIsDerived(objectType, Hsp0021Constants.S7H_HSP_CLASS_M200D_MOTORSTARTER_AT))
                 {
                     lrType = M200dModuleIdentifier.VirtualIo; 
                 }
-                else if (0 != S7aaapix.AUTIsDerived(objectType, 2367086))
+                else if (0 != S7aaapix.AUTIsDerived(objectType, Hsp0021Constants.S7H_HSP_ETER_CSM_PN_DEVICE_CT))
                 {
                     lrType = M200dModuleIdentifier.Starter;
                 }
-                else if (2367084 == objectType)
+                else if (Hsp0021Constants.S7H_HSP_ETER_CSM_DP_SLAVE_CT == objectType)
                 {
                     lrType = M200dModuleIdentifier.InterfaceDp;
                 }
@@ -1300,242 +1300,242 @@ namespace Siemens.Simatic.Hwcn.Migration
 
             switch (M200dVirtualIO.ClassicObjectType)
             {
-                case 2367087:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_0AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6KS41-0AD0_DP_V1.0";
                     break;
 
-                case 2367221:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_0AD3_CT:
                     configObjectTypeName =
                        "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6KS41-0AD3_DP_V1.0";
                     break;
 
-                case 2367088:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_0AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6KS41-0AD5_DP_V1.0";
                     break;
 
-                case 2367097:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_1AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6KS41-1AD0_DP_V1.0";
                     break;
 
-                case 2367225:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_1AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6KS41-1AD3_DP_V1.0";
                     break;
 
-                case 2367098:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_1AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6KS41-1AD5_DP_V1.0";
                     break;
 
-                case 2367089:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_2AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6KS41-2AD0_DP_V1.0";
                     break;
 
-                case 2367222:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_2AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6KS41-2AD3_DP_V1.0";
                     break;
 
-                case 2367090:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_2AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6KS41-2AD5_DP_V1.0";
                     break;
 
-                case 2367099:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_3AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6KS41-3AD0_DP_V1.0";
                     break;
 
-                case 2367226:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_3AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6KS41-3AD3_DP_V1.0";
                     break;
 
-                case 2367100:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS41_3AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6KS41-3AD5_DP_V1.0";
                     break;
 
-                case 2367105:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_0AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6KS71-0AD0_DP_V1.0";
                     break;
 
-                case 2367229:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_0AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6KS71-0AD3_DP_V1.0";
                     break;
 
-                case 2367106:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_0AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6KS71-0AD5_DP_V1.0";
                     break;
 
-                case 2367113:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_1AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6KS71-1AD0_DP_V1.0";
                     break;
 
-                case 2367233:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_1AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6KS71-1AD3_DP_V1.0";
                     break;
 
-                case 2367114:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_1AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6KS71-1AD5_DP_V1.0";
                     break;
 
-                case 2367107:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_2AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6KS71-2AD0_DP_V1.0";
                     break;
 
-                case 2367230:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_2AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6KS71-2AD3_DP_V1.0";
                     break;
 
-                case 2367108:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_2AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6KS71-2AD5_DP_V1.0";
                     break;
 
-                case 2367115:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_3AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6KS71-3AD0_DP_V1.0";
                     break;
 
-                case 2367234:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_3AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6KS71-3AD3_DP_V1.0";
                     break;
 
-                case 2367116:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6KS71_3AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6KS71-3AD5_DP_V1.0";
                     break;
 
-                case 2367093:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_0AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6LS41-0AD0_DP_V1.0";
                     break;
 
-                case 2367223:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_0AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6LS41-0AD3_DP_V1.0";
                     break;
 
-                case 2367094:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_0AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6LS41-0AD5_DP_V1.0";
                     break;
 
-                case 2367101:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_1AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6LS41-1AD0_DP_V1.0";
                     break;
 
-                case 2367227:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_1AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6LS41-1AD3_DP_V1.0";
                     break;
 
-                case 2367102:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_1AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6LS41-1AD5_DP_V1.0";
                     break;
 
-                case 2367095:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_2AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6LS41-2AD0_DP_V1.0";
                     break;
 
-                case 2367224:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_2AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6LS41-2AD3_DP_V1.0";
                     break;
 
-                case 2367096:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_2AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktstarter\\MDD_3RK1395-6LS41-2AD5_DP_V1.0";
                     break;
 
-                case 2367103:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_3AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6LS41-3AD0_DP_V1.0";
                     break;
 
-                case 2367228:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_3AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6LS41-3AD3_DP_V1.0";
                     break;
 
-                case 2367104:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS41_3AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversierstarter\\MDD_3RK1395-6LS41-3AD5_DP_V1.0";
                     break;
 
-                case 2367109:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_0AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6LS71-0AD0_DP_V1.0";
                     break;
 
-                case 2367231:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_0AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6LS71-0AD3_DP_V1.0";
                     break;
 
-                case 2367110:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_0AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6LS71-0AD5_DP_V1.0";
                     break;
 
-                case 2367117:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_1AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6LS71-1AD0_DP_V1.0";
                     break;
 
-                case 2367235:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_1AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6LS71-1AD3_DP_V1.0";
                     break;
 
-                case 2367118:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_1AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6LS71-1AD5_DP_V1.0";
                     break;
 
-                case 2367111:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_2AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6LS71-2AD0_DP_V1.0";
                     break;
 
-                case 2367232:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_2AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6LS71-2AD3_DP_V1.0";
                     break;
 
-                case 2367112:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_2AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Direktsanftstarter\\MDD_3RK1395-6LS71-2AD5_DP_V1.0";
                     break;
 
-                case 2367119:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_3AD0_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6LS71-3AD0_DP_V1.0";
                     break;
 
-                case 2367236:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_3AD3_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6LS71-3AD3_DP_V1.0";
                     break;
 
-                case 2367120:
+                case Hsp0021Constants.S7H_HSP_3RK1_395_6LS71_3AD5_CT:
                     configObjectTypeName =
                       "Sirius\\MStarter\\M200D\\Head\\Reversiersanftstarter\\MDD_3RK1395-6LS71-3AD5_DP_V1.0";
                     break;
