@@ -823,7 +823,7 @@ namespace Siemens.Simatic.Hwcn.Migration
             } 
             #endregion
 
-            M200dModule lrPort = null;
+            M200dModule lrStarter = null;
 
             if (Hsp0021MigHelper.IsM200dProfibusDevice(objType))
             {
@@ -886,33 +886,33 @@ namespace Siemens.Simatic.Hwcn.Migration
 
                 GetM200dModulesFromSessionData();
 
-                // The classic starter is replaced by lrPort, a fresh generic proxy that copies its
+                // The classic starter is replaced by lrStarter, a fresh generic proxy that copies its
                 // name and object type and sits at position 0. Its DeviceItems children are taken
                 // over as well.
                 M200dDevice.RemoveDeviceItemChild(M200dStarter);
 
-                lrPort = new M200dModule(M200dModuleIdentifier.Starter);
+                lrStarter = new M200dModule(M200dModuleIdentifier.Starter);
 
-                lrPort.TmProxy = pmContext.TmFactory.CreateProxy("TmGenericProxy", null);
+                lrStarter.TmProxy = pmContext.TmFactory.CreateProxy("TmGenericProxy", null);
 
-                lrPort.Name = M200dStarter.Name;
+                lrStarter.Name = M200dStarter.Name;
 
-                lrPort.ClassicObjectType = M200dStarter.ClassicObjectType;
+                lrStarter.ClassicObjectType = M200dStarter.ClassicObjectType;
 
-                lrPort.PositionNumber = 0;
+                lrStarter.PositionNumber = 0;
 
                 // SetContainerRelation only replaces the container when the proxy already has a
                 // Container relation. If it has none, no relation is added.
-                M200dHeadSubmodule.SetContainerRelation(lrPort);
-                M200dInterfacePn.SetContainerRelation(lrPort);
+                M200dHeadSubmodule.SetContainerRelation(lrStarter);
+                M200dInterfacePn.SetContainerRelation(lrStarter);
 
-                lrPort.TmProxy.AddChildren("DeviceItems", M200dStarter.TmProxy.GetChildren("DeviceItems"));
+                lrStarter.TmProxy.AddChildren("DeviceItems", M200dStarter.TmProxy.GetChildren("DeviceItems"));
 
-                lrPort.AddContinerRelation(M200dRack);
+                lrStarter.AddContinerRelation(M200dRack);
 
                 // From here on M200dStarter refers to the new proxy, so all later comments, the
                 // type and the timers apply to it and not to the classic starter.
-                M200dStarter = lrPort; 
+                M200dStarter = lrStarter; 
                 #endregion
 
                 M200dDevice.AddChild(M200dStarter);
@@ -1057,8 +1057,6 @@ namespace Siemens.Simatic.Hwcn.Migration
                 return false;
             }
 
-            bool ret = false;
-
             switch (module.Idendity)
             { 
                 case M200dModuleIdentifier.Device:
@@ -1095,7 +1093,7 @@ namespace Siemens.Simatic.Hwcn.Migration
                     break;
             }
 
-            return ret;
+            return false;
         }
 
         /// <summary>
