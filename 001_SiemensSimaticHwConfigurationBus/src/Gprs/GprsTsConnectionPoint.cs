@@ -131,7 +131,7 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
             {
             // Items without this attribute read as 0, so they never match.
             UInt32 submoduleIdentNumber = deviceItem.AttributeAccess.GetAnyAttribute<UInt32>("PnSubmoduleIdentNumber", new AttributeAccessCode(), 0);
-            if (0x0000100D == submoduleIdentNumber)
+            if (GprsTsConstants.CpSubmoduleIdent == submoduleIdentNumber)
               {
               return deviceItem;
               }

@@ -391,9 +391,9 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
       m_CmbTcsSel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown; 
       
       m_TbxTcsPw.MaxLength = 30;
-      m_TbxTsUser.MaxLength = c_ButtonHeight;
+      m_TbxTsUser.MaxLength = 20;
       m_TbxTsPw.PasswordChar = '*';
-      m_TbxTsPw.MaxLength = c_ButtonHeight;
+      m_TbxTsPw.MaxLength = 20;
       m_TbxTcsPw.PasswordChar = '*';
 
       m_TbxTcsPort.InputMode = Siemens.Automation.UI.Controls.InputMode.Positive;
@@ -674,7 +674,7 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
       //Das Setting dranhängen wenn es noch nicht existiert
       if (m_SettingIndex < 0 || m_SettingIndex >= m_Settings.Data.Count)
       { //Zunächst das älteste Setting löschen damit der Eintrag nicht beliebig groß wird
-        while (m_Settings.Data.Count >= 10)
+        while (m_Settings.Data.Count >= GprsTsConstants.MaxSettingItems)
         {
           int index = 0;
           System.DateTime oldestTimestamp = m_Settings.Data[0].LastSaveTime;
@@ -733,7 +733,7 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
             {
               using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("Siemens").OpenSubKey("TCS Basic").OpenSubKey("TCM"))
               {
-                port = System.Convert.ToUInt16(key.GetValue("IptListenPort", (object)55097));
+                port = System.Convert.ToUInt16(key.GetValue("IptListenPort", 55097));
               }
             }
             catch (System.ObjectDisposedException)
