@@ -359,13 +359,13 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
     private IOMSAddress GetOmsAddress(IConfigObject configObject)
       {
       // Get the online session which allows to create addresses
-      IOnlineSessionDlc omsAddressBase = WorkingContext.DlcManager.Load("Siemens.Automation.OnlineAccess.OnlineSession") as IOnlineSessionDlc;
-      if (omsAddressBase == null)
+      IOnlineSessionDlc onlineSession = WorkingContext.DlcManager.Load("Siemens.Automation.OnlineAccess.OnlineSession") as IOnlineSessionDlc;
+      if (onlineSession == null)
         {
         return null;
         }
 
-      IOMSAddress omsAddress = omsAddressBase.CreateAddress(OamAddressFamily.Oms) as IOMSAddress;
+      IOMSAddress omsAddress = onlineSession.CreateAddress(OamAddressFamily.Oms) as IOMSAddress;
       if (omsAddress == null)
         {
         return null;

@@ -273,8 +273,7 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
       {
         // Uses the dialog title resource, so the tooltip follows the current UI language each time
         // it is read.
-        MultiLanguageString mls = new MultiLanguageString("DlgTitle", typeof(ResourceTsGprsDlg));
-        return mls.ToString();
+        return new MultiLanguageString("DlgTitle", typeof(ResourceTsGprsDlg)).ToString();
       }
     }
 

@@ -170,7 +170,7 @@ namespace Siemens.Simatic.HwConfiguration.BusinessLogic.Ncm.Ts.Gprs
     }
     #endregion // IDlc Members
 
-    #region U8 IServiceProvider
+    #region IServiceProvider
     /// <summary>
     /// Allows a service provider to provide services for rendering OLE graphics.
     /// </summary>
